@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class StuntInMainMenu : MonoBehaviour
+{
+    public GameObject[] Cameras;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Cameras needs at least two entries: index 0 is the normal view and index 1 the stunt view.
+    /// </summary>
+    private void OnTriggerEnter(Collider col)
+    {
+        if(col.gameObject.tag=="Player")
+        {
+            Cameras[0].SetActive(false);
+            Cameras[1].SetActive(true);
+            // timeScale is global, and only OnTriggerExit sets it back to 1.
+            Time.timeScale = 0.2f;
+        }
+    }
+    private void OnTriggerExit(Collider col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            Cameras[0].SetActive(true);
+            Cameras[1].SetActive(false);
+            Time.timeScale = 1f;
+        }
+    }
+}
