@@ -8,6 +8,6 @@ namespace Com.Google.Android.Gms.Games.Stats
         /// Returns a PendingResult rather than the stats, so the caller must wait on it for the
         /// outcome.
         /// </summary>
-        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
+        PendingResult<Stats_LoadPlayerStatsResult> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
     }
 }

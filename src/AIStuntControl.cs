@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Held by GameManager.StuntControl; nothing in the game calls it.
+/// </summary>
+public class AIStuntControl : MonoBehaviour {
+
+}
