@@ -31,9 +31,11 @@ public class JobTests
         Assert.Equal("02:05:67", Get<Text>("TimeOfLevel1").text);
         Assert.Null(Find("LockAfterLevel1"));
         Assert.NotNull(Find("LockAfterLevel2"));
-        Assert.True(Find("LoadingScreen").activeSelf);
+        var bar = Get<levelLoadingMenuStart>("LoadingScreen");
         Run("wait 4");
         Assert.Null(Find("LoadingScreen"));
+        Assert.False(bar.enabled);
+        Assert.True(bar.GetComponent<Image>().fillAmount > 0.9f);
     }
 
     [Fact]
@@ -231,6 +233,7 @@ public class JobTests
         }
         Assert.Equal(1, PlayerPrefs.GetInt("Lev16"));
         Assert.Equal(400, PlayerPrefs.GetInt("Money"));
+        Assert.True(gm.Timer.timer > 4);
         Assert.Equal(gm.Timer.timer, PlayerPrefs.GetFloat("Time16"));
         Assert.True(gm.Achievement[2].activeSelf && gm.ModeUnlockMsg[1].activeSelf);
         Assert.Equal(0, Time.timeScale);
