@@ -329,9 +329,6 @@ static class Scenes
         var nos = Obj("NosPad");
         Add<Collider>(nos);
         Add<Nos>(nos).Car = gm.PlayerCars[0];
-        Add<RotatingHammer>(Obj("Hammer"));
-        Add<RotatingOppositeSite>(Obj("OppositeHammer"));
-        Add<Rotatingzslowly>(Obj("Windmill"));
         Add<RotatingRampPanels>(Obj("RampPanel")).transform.eulerAngles = new Vector3(10, 0, 0);
 
         // The older road builder, with its own segments and RCC traffic.
@@ -358,8 +355,8 @@ static class Scenes
         Ads();
     }
 
-    /// <summary>What the player's car can run into on a road (hazards, pickups, stunt walls) and the
-    /// road's stunt camera.</summary>
+    /// <summary>What the player's car can run into on a road (hazards, pickups, stunt walls), its
+    /// turning scenery and its stunt camera.</summary>
     static void Hazards(GameObject road)
     {
         Add<Collider>(Obj("Bomb", road, true, "Bomb"));
@@ -373,6 +370,9 @@ static class Scenes
         var forward = Obj("ForwardingCar", road);
         Add<Collider>(forward);
         forward.transform.localRotation = Quaternion.Euler(0, 30, 0);
+        Add<RotatingHammer>(Obj("Hammer", road));
+        Add<RotatingOppositeSite>(Obj("OppositeHammer", road));
+        Add<Rotatingzslowly>(Obj("Windmill", road));
         var camera = Obj("StuntCam", road);
         Add<Camera>(camera).enabled = false;
         Add<AudioListener>(camera);
