@@ -331,7 +331,7 @@ static class Scenes
         Add<Nos>(nos).Car = gm.PlayerCars[0];
         Add<RotatingRampPanels>(Obj("RampPanel")).transform.eulerAngles = new Vector3(10, 0, 0);
 
-        // The older road builder, with its own segments and RCC traffic.
+        // LevelManager, with its own road segments and RCC traffic cars.
         var manager = Add<LevelManager>(Obj("LevelManager"));
         manager.GM = gm;
         manager.EnviornmetToGenerateInScene = 2;
