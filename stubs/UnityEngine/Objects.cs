@@ -352,8 +352,6 @@ namespace UnityEngine
             set { localRot = value; setAngles = null; }
         }
 
-        public Transform parent { get { return parentTransform; } }
-
         /// <summary>Keeps the local position and rotation, now relative to the new parent.</summary>
         public void SetParent(Transform newParent)
         {
@@ -394,8 +392,6 @@ namespace UnityEngine
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-
-        public int childCount { get { return children.Count; } }
 
         public void Translate(float x, float y, float z)
         {
