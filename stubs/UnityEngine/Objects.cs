@@ -266,21 +266,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set
-            {
-                bool was = isEnabled;
-                isEnabled = value;
-                if (!was && value && this is MonoBehaviour m && m.awoken && gameObject.inScene && gameObject.activeInHierarchy)
-                {
-                    m.Call("OnEnable");
-                }
-            }
-        }
+        public bool enabled { get; set; } = true;
     }
 
     public class MonoBehaviour : Behaviour
