@@ -36,10 +36,15 @@ public class MainMenu : MonoBehaviour {
 	public Color[] CarColors;
 	public GameObject[] SelectingCars;
 	/// <summary>
-	/// Index of the tier whose car is being coloured: 0, 1 or 2. It picks the level panel in Lvls
-	/// and the material in ChangingColor, and wraps back to 0 after 2 in ChangingCars.
+	/// Index of the car being coloured: 0, 1 or 2. It picks the material in ChangingColor, and
+	/// wraps back to 0 after 2 in ChangingCars.
 	/// </summary>
 	int i;
+	/// <summary>
+	/// Index of the tier whose colour screen is open: 0, 1 or 2. It picks the level panel in Lvls,
+	/// and ChangingCars leaves it as it is.
+	/// </summary>
+	int SelectedMode;
 	/// <summary>
 	/// Static, so it survives scene reloads and sign-in is attempted only once per app run on
 	/// Android. It stays false after a failed attempt, so the next load of this scene tries again.
@@ -497,21 +502,21 @@ public class MainMenu : MonoBehaviour {
 		Modes.SetActive (false);
 	}
 	/// <summary>
-	/// Leaves the colour screen for the current tier's level list. The i branches must match the
-	/// ModeLvls order.
+	/// Leaves the colour screen for the current tier's level list. The SelectedMode branches must
+	/// match the ModeLvls order.
 	/// </summary>
 	public void Lvls()
 	{
-		if(i==0)
+		if(SelectedMode==0)
 		{
 			ColorCamera.SetActive(false);
 			ModeLvls[0].SetActive(true);
 		}
-		else if(i==1)
+		else if(SelectedMode==1)
 		{ColorCamera.SetActive(false);
 			ModeLvls[1].SetActive(true);
 		}
-		else if(i==2)
+		else if(SelectedMode==2)
 		{ColorCamera.SetActive(false);
 			ModeLvls[2].SetActive(true);
 		}
@@ -525,7 +530,7 @@ public class MainMenu : MonoBehaviour {
 		Modes.SetActive (false);
 		ColorPanel.SetActive(true);
 		ColorCamera.SetActive(true);
-		i =0;
+		i =SelectedMode =0;
 		SelectingCars[0].SetActive(true);
 		Plane.SetActive(false);
 		PlaneCamera.SetActive(false);
@@ -544,7 +549,7 @@ public class MainMenu : MonoBehaviour {
 			Modes.SetActive (false);
 			ColorPanel.SetActive(true);
 			ColorCamera.SetActive(true);
-			i =1;
+			i =SelectedMode =1;
 			SelectingCars[1].SetActive(true);
 			Enviorment.SetActive(true);
 			ColorCamera.GetComponent<SmoothFollow>().target=ColorCameraTargets[1].transform;
@@ -560,7 +565,7 @@ public class MainMenu : MonoBehaviour {
 			Modes.SetActive (false);
 			ColorPanel.SetActive(true);
 			ColorCamera.SetActive(true);
-			i=2;
+			i=SelectedMode=2;
 			SelectingCars[2].SetActive(true);
 			Plane.SetActive(false);
 			PlaneCamera.SetActive(false);

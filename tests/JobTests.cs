@@ -79,8 +79,9 @@ public class JobTests
         Assert.Equal(menu.CarColors[2], menu.Cars[0].color);
         Assert.Equal(Find("CameraTarget1").transform, Get<SmoothFollow>("ColorCamera").target);
         Run("tap MainMenu.ChangingCars", "tap MainMenu.Lvls");
-        Assert.NotNull(Find("LevelsOfTier2"));
-        Run("tap MainMenu.BackFromLvl2");
+        Assert.NotNull(Find("LevelsOfTier1"));
+        Assert.Null(Find("LevelsOfTier2"));
+        Run("tap MainMenu.BackFromLvl1");
         Assert.NotNull(Find("Modes"));
     }
 
@@ -307,6 +308,11 @@ public class JobTests
         Assert.NotNull(Find("MenuStuntCamera"));
         Run("trigger exit StuntZone MenuCar");
         Assert.Equal(1, Time.timeScale);
+        Run("trigger enter StuntZone MenuCar");
+        Find("MenuCar").SetActive(false);
+        Run("wait 0.1");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Null(Find("MenuStuntCamera"));
         Assert.NotEqual(0, Get<Renderer>("Road").material.offset.x);
     }
 }
