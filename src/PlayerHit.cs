@@ -65,7 +65,7 @@ public class PlayerHit : MonoBehaviour
         {
             // The explosion copies the bomb's position and rotation, so it is spawned before the
             // bomb is destroyed.
-            GameObject b = Instantiate(BombParticles, col.transform.position, col.transform.rotation) as GameObject;
+            Instantiate(BombParticles, col.transform.position, col.transform.rotation);
             Destroy(col.gameObject);
             SoundExplosion.GetComponent<AudioSource>().Play();
             if (PlayerPrefs.GetInt("Vibration") == 1)
@@ -76,7 +76,7 @@ public class PlayerHit : MonoBehaviour
         }
         else if (col.gameObject.name == "Tanker")
         {
-            GameObject b = Instantiate(TankerExplosion, col.transform.position, col.transform.rotation) as GameObject;
+            Instantiate(TankerExplosion, col.transform.position, col.transform.rotation);
             Destroy(col.gameObject);
             SoundExplosion.GetComponent<AudioSource>().Play();
             if (PlayerPrefs.GetInt("Vibration") == 1)
