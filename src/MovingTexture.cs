@@ -12,7 +12,6 @@ public class MovingTexture : MonoBehaviour {
 	void Update () {
 		// Offset keeps growing with time. The texture needs wrap mode Repeat for the scroll to
 		// loop.
-		float xx = Time.time * Scroll;
-		rend.material.SetTextureOffset("_MainTex", new  Vector2(-xx, 0));
+		rend.material.SetTextureOffset("_MainTex", new  Vector2(-Time.time * Scroll, 0));
 	}
 }
