@@ -432,7 +432,7 @@ public class MainMenu : MonoBehaviour {
 			int fraction30 = (int)(t1*100) % 100;
 			TimeForMode3[9].GetComponent<Text>().text=string.Format("{0:00}:{1:00}:{2:00}", minutes30, seconds30,fraction30);
 		}
-		// Resets the tier index, so colour changes go to the first car until a tier is chosen.
+		// Resets the car index, so colour changes go to the first car until a tier is chosen.
 		i=0;	
 	}
 	
